@@ -1,0 +1,3 @@
+using System ;
+using System . Collections . Generic ;
+namespace WelviLio . Collections { public class ActionQueue < T1 , T2 > { List < Action < T1 , T2 >> actions = new List < Action < T1 , T2 >> ( ) ; List < T1 > argsOne = new List < T1 > ( ) ; List < T2 > argsTwo = new List < T2 > ( ) ; public void UpdateQueue ( ) { if ( actions . Count > 0 ) { if ( actions [ 0 ] != null ) { actions [ 0 ] . Invoke ( argsOne [ 0 ] , argsTwo [ 0 ] ) ; } actions . RemoveAt ( 0 ) ; argsOne . RemoveAt ( 0 ) ; argsTwo . RemoveAt ( 0 ) ; } } public void AddEntry ( Action < T1 , T2 > act , T1 argOne , T2 argTwo ) { actions . Add ( act ) ; argsOne . Add ( argOne ) ; argsTwo . Add ( argTwo ) ; } } }

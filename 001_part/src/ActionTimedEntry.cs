@@ -1,0 +1,3 @@
+using System ;
+using System . Collections . Generic ;
+namespace WelviLio . Collections { public class ActionTimedEntry { int instanceId ; float currentTimer ; float duration ; ActionTimedQueue parent ; Action act ; public int InstanceId { get { return instanceId ; } } public ActionTimedEntry ( in float duration , Action act ) { this . currentTimer = 0.0f ; this . duration = duration ; this . act = act ; } public void SetCallbackQueue ( ActionTimedQueue parent ) { this . parent = parent ; instanceId = parent . GetId ( ) ; } public void UpdateEntry ( in float deltaTime , out bool removeEntry ) { currentTimer += deltaTime ; if ( currentTimer >= duration ) { removeEntry = true ; currentTimer = 0.0f ; act . Invoke ( ) ; } else { removeEntry = false ; } } } }

@@ -1,0 +1,3 @@
+using System ;
+using System . Collections . Generic ;
+namespace WelviLio . Collections { public class IterId { int highestId = 1 ; HashSet < int > idList = new HashSet < int > ( ) ; int currentId ; public bool IsEmpty { get { return idList . Count == 0 ; } } public int GetId ( ) { currentId = 0 ; while ( currentId <= highestId ) { if ( idList . Contains ( currentId ) == false ) { break ; } currentId ++ ; } idList . Add ( currentId ) ; if ( currentId >= highestId ) { highestId = currentId ; } return currentId ; } public void RemoveId ( int id ) { if ( idList . Contains ( id ) ) { idList . Remove ( id ) ; } } public void Clear ( ) { currentId = 0 ; highestId = 1 ; idList . Clear ( ) ; } } }

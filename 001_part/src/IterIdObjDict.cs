@@ -1,0 +1,2 @@
+using System . Collections . Generic ;
+namespace WelviLio . Collections { public class IterIdObjDict < TValue > { Dictionary < int , TValue > dict = new Dictionary < int , TValue > ( ) ; IterId iterId = new IterId ( ) ; public int AddNewInst ( TValue inst ) { int idGot = iterId . GetId ( ) ; dict . Add ( idGot , inst ) ; return idGot ; } public TValue GetInst ( int id ) { return dict [ id ] ; } public void SetInst ( int id , TValue value ) { dict [ id ] = value ; } public void Clear ( ) { iterId . Clear ( ) ; dict . Clear ( ) ; } } }
