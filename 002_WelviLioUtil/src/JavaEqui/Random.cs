@@ -35,7 +35,7 @@ namespace WelviLio.Util.JavaEqui
             {
                 bits = Next(31);
                 val = bits % (uint)n;
-            } while (bits - val + (n - 1) < 0L);
+            } while ((int)(bits - val + (n - 1)) < 0); // overflows as Java's int does
             return (int)val;
         }
         
