@@ -37,6 +37,7 @@ namespace WelviLio.Tests
         {
             var items = ListOps.GetUniqueItems(new List<string> { "a", "b", "a", "c" }, 3);
             Assert.Equal(new[] { "a", "b", "c" }, items.OrderBy(v => v));
+            Assert.Throws<ArgumentOutOfRangeException>(() => ListOps.GetUniqueItems(new List<string> { "a", "a" }, 2));
         }
 
         [Fact]

@@ -30,8 +30,8 @@ namespace WelviLio.Util
         }
 
         /// <summary>
-        /// Loops until count distinct values are drawn, so it never returns if count exceeds the
-        /// number of distinct items. An empty list with a positive count throws.
+        /// Loops until count distinct values are drawn. Throws if count exceeds the number of
+        /// distinct items, so an empty list with a positive count throws.
         /// </summary>
         public static List<T> GetUniqueItems<T>(List<T> list, int count)
         {
@@ -40,6 +40,8 @@ namespace WelviLio.Util
 
             var listLength = list.Count;
             var temp = 0;
+            if (count > list.Distinct().Count())
+                throw new ArgumentOutOfRangeException(nameof(count));
 
             while (temp < count)
             {
