@@ -62,12 +62,10 @@ namespace WelviLio.Util
 
         public static TValue RandomValue<TKey, TValue>(IDictionary<TKey, TValue> dict)
         {
-            // A new generator is made on every call, so calls made close together can share a
-            // seed. An empty dictionary throws.
-            System.Random random = new System.Random();
+            // Draws from the engine's shared generator. An empty dictionary throws.
             List<TValue> valueList = dict.Values.ToList();
             int listSize = dict.Count;
-            return valueList[random.Next(listSize)];
+            return valueList[UnityEngine.Random.Range(0, listSize)];
         }
 
         /// <summary>
@@ -76,12 +74,11 @@ namespace WelviLio.Util
         /// </summary>
         public static IEnumerable<TValue> RandomValues<TKey, TValue>(IDictionary<TKey, TValue> dict)
         {
-            System.Random rand = new System.Random();
             List<TValue> values = dict.Values.ToList();
             int size = dict.Count;
             while (true)
             {
-                yield return values[rand.Next(size)];
+                yield return values[UnityEngine.Random.Range(0, size)];
             }
         }
 
