@@ -34,7 +34,7 @@ namespace WelviLio.Util.JavaEqui
             do
             {
                 bits = Next(31);
-                val = bits % (uint)n;
+                val = bits % n;
             } while ((int)(bits - val + (n - 1)) < 0); // overflows as Java's int does
             return (int)val;
         }
