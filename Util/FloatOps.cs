@@ -18,7 +18,7 @@ namespace WelviLio.Util
 
             var floats = new float[totLength];
 
-            var sum = 0;
+            var index = 0;
 
             for (var i = 0; i < arrLength; ++i)
             {
@@ -26,8 +26,8 @@ namespace WelviLio.Util
                 var tempArrLength = tempArr.Length;
                 for (var j = 0; j < tempArrLength; ++j)
                 {
-                    floats[sum] = tempArr[j];
-                    ++sum;
+                    floats[index] = tempArr[j];
+                    ++index;
                 }
             }
 

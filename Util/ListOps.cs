@@ -39,14 +39,14 @@ namespace WelviLio.Util
             var results = new List<T>();
 
             var listLength = list.Count;
-            var temp = 0;
+            var drawn = 0;
             if (count > list.Distinct().Count())
                 throw new ArgumentOutOfRangeException(nameof(count));
 
-            while (temp < count)
+            while (drawn < count)
             {
                 var val = list[UnityEngine.Random.Range(0, listLength)];
-                // A repeated draw does not advance temp, so the loop retries until it finds an
+                // A repeated draw is not counted, so the loop retries until it finds an
                 // unused value.
                 if (used.Contains(val))
                     continue;
@@ -54,7 +54,7 @@ namespace WelviLio.Util
                 used.Add(val);
                 results.Add(val);
 
-                temp++;
+                drawn++;
             }
 
             return results;
